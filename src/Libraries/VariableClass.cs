@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 
 namespace TordeTec.Libraries
 {
@@ -10,8 +11,8 @@ namespace TordeTec.Libraries
     {
         // Name of License Author
         public static String LicenseAuthor = "TordeTec";
-        // Domain of Api
-        public static String ApiDomain = "https://license-api.example/";
+        // Domain of Api, the appSettings key "ApiDomain" of the program's config when set
+        public static String ApiDomain = ConfigurationManager.AppSettings["ApiDomain"] ?? "https://license-api.example/";
         // Version Name
         public static string Version = "1.3";
         // SQLVersion = initial version(1) + update table or modify table version(1)

@@ -12,6 +12,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Keys = OpenQA.Selenium.Keys;
 
 namespace TordeTec.Libraries
 {
@@ -36,7 +37,7 @@ namespace TordeTec.Libraries
                     chromeOptions.AddArguments("user-data-dir=" + localFolder + "chrome");
 
                     savedWebDriver = new ChromeDriver(chromeDriverService, chromeOptions);
-                    savedWebDriver.Navigate().GoToUrl("https://web.whatsapp.com");
+                    savedWebDriver.Navigate().GoToUrl(System.Configuration.ConfigurationManager.AppSettings["WhatsAppUrl"] ?? "https://web.whatsapp.com");
                     Thread.Sleep(2000);
                 }
                 else
