@@ -39,6 +39,7 @@ namespace TordeTec.Forms
             this.ButtonNext.TabIndex = 54;
             this.ButtonNext.Text = ">";
             this.ButtonNext.UseVisualStyleBackColor = true;
+            this.ButtonNext.Click += new System.EventHandler(this.ButtonNext_Click);
             // 
             // ButtonPrev
             // 
@@ -48,6 +49,7 @@ namespace TordeTec.Forms
             this.ButtonPrev.TabIndex = 53;
             this.ButtonPrev.Text = "<";
             this.ButtonPrev.UseVisualStyleBackColor = true;
+            this.ButtonPrev.Click += new System.EventHandler(this.ButtonPrev_Click);
             // 
             // DataGridViewFollowUpList
             // 

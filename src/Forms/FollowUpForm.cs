@@ -232,5 +232,17 @@ namespace TordeTec.Forms
         {
             LoadFollowUpList();
         }
+
+        private void ButtonNext_Click(object sender, EventArgs e)
+        {
+            currentPage += 1;
+            LoadFollowUpList();
+        }
+
+        private void ButtonPrev_Click(object sender, EventArgs e)
+        {
+            currentPage -= 1;
+            LoadFollowUpList();
+        }
     }
 }
