@@ -38,8 +38,16 @@ namespace TordeTec.Forms
         private void LabelLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // The link text is set to the API domain in Initialize, so a click opens whatever that
-            // text holds through the shell's default handler.
-            Process.Start(((LinkLabel)sender).Text);
+            // text holds through the shell's default handler, called by name on Linux, where
+            // Mono's shell execute opens no URL.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", ((LinkLabel)sender).Text);
+            }
+            else
+            {
+                Process.Start(((LinkLabel)sender).Text);
+            }
         }
     }
 }

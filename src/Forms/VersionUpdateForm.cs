@@ -15,8 +15,16 @@ namespace TordeTec.Forms
         private void ButtonDownload_Click(object sender, EventArgs e)
         {
             // Passing a URL to Process.Start opens it with the system's default handler; ApiDomain
-            // is joined with no separator added.
-            Process.Start(VariableClass.ApiDomain + "download");
+            // is joined with no separator added. Mono's shell execute opens no URL, so on Linux
+            // the handler, xdg-open, is called by name.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", VariableClass.ApiDomain + "download");
+            }
+            else
+            {
+                Process.Start(VariableClass.ApiDomain + "download");
+            }
         }
     }
 }
