@@ -17,7 +17,7 @@ namespace TordeTec.Tests
     /// <summary>
     /// Starts the program as Program.Main does, in an empty working folder of its own (database.db,
     /// licence files and Resources/ land there), and the stand-ins of the licence server (latest
-    /// version 1.4) and of WhatsApp Web at the addresses of App.config.
+    /// version 1.4), of WhatsApp Web at the addresses of App.config, and of a sound card.
     /// </summary>
     public class ProgramFixture : IDisposable
     {
@@ -31,10 +31,13 @@ namespace TordeTec.Tests
             Directory.SetCurrentDirectory(WorkFolder);
             Migration.Initial();
 
-            string stubs = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(stubs, "stubs"))) stubs = Path.GetDirectoryName(stubs.TrimEnd('/'));
-            StartStandIn(Path.Combine(stubs, "stubs", "license_api.py"), VariableClass.ApiDomain, "--latest 1.4");
-            StartStandIn(Path.Combine(stubs, "stubs", "whatsapp_web", "server.py"), ConfigurationManager.AppSettings["WhatsAppUrl"], "");
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "stubs"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            string stubs = Path.Combine(root, "stubs");
+            StartStandIn(Path.Combine(stubs, "license_api.py"), VariableClass.ApiDomain, "--latest 1.4");
+            StartStandIn(Path.Combine(stubs, "whatsapp_web", "server.py"), ConfigurationManager.AppSettings["WhatsAppUrl"], "");
+            // Voice notes are played aloud; ALSA's null device stands in for a sound card.
+            Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", "/usr/share/alsa/alsa.conf:" + Path.Combine(stubs, "asound.conf"));
         }
 
         private void StartStandIn(string script, string url, string arguments)
