@@ -1,11 +1,16 @@
 using System;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Reflection;
 using System.Text;
+using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using TordeTec.Databases;
+using TordeTec.Forms;
 using TordeTec.Libraries;
 using TordeTec.Models;
 using TordeTec.Repositories;
@@ -61,6 +66,26 @@ namespace TordeTec.Tests
             MessageRepository.Create(new MessageModel { keyword_id = keywordId, message_type = type.ToString(), message_text = text, ordering = ordering });
         }
 
+        private static void ClearReplies(long keywordId)
+        {
+            MessageRepository.Read($"AND keyword_id = {keywordId}").ForEach(m => MessageRepository.Delete(m));
+        }
+
+        private static void Setting(string name, string value)
+        {
+            SettingRepository.Update(new SettingModel { name = name, value = value });
+        }
+
+        private static MainForm ShowMainForm()
+        {
+            var main = Ui.Show(new MainForm());
+            Application.OpenForms.OfType<VersionUpdateForm>().ToList().ForEach(notice => notice.Close());
+            return main;
+        }
+
+        // Failed licence checks of the auto reply loop, counted by AutoReplyThreading.
+        private static readonly FieldInfo FailedLicenceChecks = typeof(AutoReplyThreading).GetField("licenseExpiredMaximumCheck", BindingFlags.NonPublic | BindingFlags.Static);
+
         /// <summary>A tenth of a second of silence, for the voice note's player.</summary>
         private static void WriteWav(string path)
         {
@@ -99,6 +124,181 @@ namespace TordeTec.Tests
 
             Assert.Equal(new[] { "in text tt price LIST", "out text Our prices:\nA 10, B 20", "out image tt-prices.jpg", "out voice voice note", "out text Thank you" },
                 Messages("60120000001"));
+        }
+
+        [Fact]
+        public void ContainKeywordIsFoundInTheLastIncomingBurst()
+        {
+            Keyword("tt-brochure", "contain", false, "Here is our brochure");
+            Incoming(new { chat = "60120000002", text = "hello" });
+            Check();
+            Incoming(new { chat = "60120000002", text = "do you have a tt-brochure?" });
+            Incoming(new { chat = "60120000002", text = "and the prices" });
+            Assert.Equal("", Check());
+
+            Assert.Equal(new[] { "in text hello", "in text do you have a tt-brochure?", "in text and the prices", "out text Here is our brochure" }, Messages("60120000002"));
+        }
+
+        [Fact]
+        public void NewContactGetsTheFirstKeywordsMessages()
+        {
+            Reply(1, MessageModel.MessageType.Text, "Welcome to TordeTec", 0);
+            try
+            {
+                Incoming(new { chat = "60120000003", text = "hi", new_contact = true });
+                Check();
+                Assert.Equal(new[] { "in text hi", "out text Welcome to TordeTec" }, Messages("60120000003"));
+            }
+            finally
+            {
+                ClearReplies(1);
+            }
+        }
+
+        [Fact]
+        public void UnmatchedMessagesGetTheUnknownMessagesUntilThePhonesDailyCapIsUsed()
+        {
+            Reply(2, MessageModel.MessageType.Text, "Sorry, we did not get that", 0);
+            Setting("Unknown sent", "1");
+            try
+            {
+                Incoming(new { chat = "60120000004", text = "blah" });
+                Check();
+                Incoming(new { chat = "60120000004", text = "blah again" });
+                Check();
+                Assert.Equal(new[] { "in text blah", "out text Sorry, we did not get that", "in text blah again" }, Messages("60120000004"));
+                var sent = UnknownSentRepository.Read(new SqlQuery().Where("phone", "60120000004")).Single();
+                Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd") + " 1", sent.date + " " + sent.count);
+            }
+            finally
+            {
+                Setting("Unknown sent", "0");
+                ClearReplies(2);
+            }
+        }
+
+        [Fact]
+        public void FollowUpKeywordRecordsEachChatOnceByAvatarPhoneMessagePhoneOrGroupName()
+        {
+            Keyword("tt-call me", "", true, "We will call you");
+            FollowUpRepository.Truncate();
+            Incoming(new { chat = "60120000005", text = "tt-call me" });
+            Check();
+            Incoming(new { chat = "60120000005", text = "tt-call me" });
+            Incoming(new { chat = "60120000006", text = "tt-call me", picture = false });
+            Incoming(new { chat = "TT Family", text = "tt-call me", group = true });
+            Check();
+
+            Assert.Equal(new[] { "60120000005", "60120000006", "group-TT Family" }, FollowUpRepository.Read(new SqlQuery()).Select(f => f.phone).OrderBy(p => p));
+            Assert.Equal(2, Messages("60120000005").Count(m => m == "out text We will call you"));
+            FollowUpRepository.Truncate();
+        }
+
+        [Fact]
+        public void ChatThatGotNoReplyIsMarkedUnreadWhenTheSettingIsOn()
+        {
+            Incoming(new { chat = "60120000007", text = "nothing matches this" });
+            Check();
+            Assert.True((bool)Chat("60120000007")["marked_unread"]);
+
+            Setting("Mark as unread", "false");
+            try
+            {
+                Incoming(new { chat = "60120000008", text = "nothing matches this either" });
+                Check();
+                Assert.False((bool)Chat("60120000008")["marked_unread"]);
+            }
+            finally
+            {
+                Setting("Mark as unread", "true");
+            }
+            Assert.Equal(1, Messages("60120000007").Length);
+        }
+
+        [Fact]
+        public void StartButtonRunsTheLoopWhoseRefusedLicenceSendsNothingAndStopEndsIt()
+        {
+            Keyword("tt-loop", "", false, "Loop reply");
+            Incoming(new { chat = "60120000009", text = "tt-loop" });
+            var main = ShowMainForm();
+            var button = Ui.Find<Button>(main, "ButtonStartAutoReply");
+            FailedLicenceChecks.SetValue(null, 0);
+
+            Ui.Click(main, "ButtonStartAutoReply");
+            Assert.Equal("Stop Auto Reply", button.Text);
+            Ui.Pump(7000);
+            Ui.Click(main, "ButtonStartAutoReply");
+            Assert.Equal("Start Auto Reply", button.Text);
+            int failed = (int)FailedLicenceChecks.GetValue(null);
+            Ui.Pump(6000);
+            main.Hide();
+
+            Assert.InRange(failed, 1, 2);
+            Assert.Equal(failed, (int)FailedLicenceChecks.GetValue(null));
+            Assert.False(VariableClass.IsAutoReplyChecking);
+            Assert.Equal(new[] { "in text tt-loop" }, Messages("60120000009"));
+        }
+
+        [Fact]
+        public void ScheduleWindowThatExcludesNowStopsTheLoopBeforeTheLicenceCheck()
+        {
+            var saved = SettingRepository.Read("");
+            var main = ShowMainForm();
+            Setting("Schedule time", "true");
+            try
+            {
+                // A same-day window and an overnight one; each holds only a minute before midnight.
+                foreach (var window in new[] { new[] { "23:58:00", "23:59:00" }, new[] { "23:59:00", "00:00:00" } })
+                {
+                    Setting("Start time", window[0]);
+                    Setting("End time", window[1]);
+                    FailedLicenceChecks.SetValue(null, 7);
+                    Ui.Click(main, "ButtonStartAutoReply");
+                    Ui.Pump(6500);
+                    Ui.Click(main, "ButtonStartAutoReply");
+                    Assert.Equal(0, (int)FailedLicenceChecks.GetValue(null));
+                }
+            }
+            finally
+            {
+                saved.ForEach(s => SettingRepository.Update(s));
+                main.Hide();
+            }
+        }
+
+        [Fact]
+        public void ChromeButtonOpensTheWhatsAppStandInWithItsProfileBesideTheProgram()
+        {
+            WhatsAppAutoSendMessage.CloseChrome();
+            var main = ShowMainForm();
+            Ui.Click(main, "ButtonChrome");
+            main.Hide();
+
+            Assert.Equal(Url, WhatsAppAutoSendMessage.savedWebDriver.Url);
+            Assert.Contains("WhatsApp", WhatsAppAutoSendMessage.savedWebDriver.Title);
+            Assert.True(Directory.Exists(AppDomain.CurrentDomain.BaseDirectory + "chrome/Default"));
+        }
+
+        [Fact]
+        public void ClosingTheMainWindowQuitsChromeAndEndsTheProgram()
+        {
+            var child = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TordeTec.Tests.exe") + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = ProgramFixture.WorkFolder
+            });
+            string output = child.StandardOutput.ReadToEnd();
+            Assert.True(child.WaitForExit(60000));
+
+            Assert.Contains("WhatsApp", output);
+            Assert.Equal(1, child.ExitCode);
+            string profile = "user-data-dir=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "chrome");
+            Assert.DoesNotContain(Directory.GetDirectories("/proc").Where(d => char.IsDigit(Path.GetFileName(d)[0])), d =>
+            {
+                try { return File.ReadAllText(d + "/cmdline").Contains(profile); }
+                catch (IOException) { return false; }
+            });
         }
     }
 }
