@@ -212,7 +212,7 @@ namespace TordeTec.Tests
             {
                 Setting("Mark as unread", "true");
             }
-            Assert.Equal(1, Messages("60120000007").Length);
+            Assert.Single(Messages("60120000007"));
         }
 
         [Fact]

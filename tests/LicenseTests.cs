@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TordeTec.Forms;
 using TordeTec.Libraries;
@@ -73,26 +74,31 @@ namespace TordeTec.Tests
             finally { VariableClass.Version = version; }
         }
 
-        [Fact]
-        public void MainWindowOpensTheVersionNoticeWhoseDownloadOpensTheServersPage()
+        /// <summary>Runs click and returns the address it opened in the browser.</summary>
+        private static string OpenedBy(Action click)
         {
             // Without a display, xdg-open hands the address to $BROWSER; this one writes it down.
             string opened = Path.Combine(ProgramFixture.WorkFolder, "opened.txt");
             string browser = Path.Combine(ProgramFixture.WorkFolder, "browser.sh");
+            File.Delete(opened);
             File.WriteAllText(browser, "#!/bin/sh\necho \"$1\" > '" + opened + "'\n");
             Process.Start("chmod", "+x " + browser).WaitForExit();
-
-            new MainForm();
-            var notice = Application.OpenForms.OfType<VersionUpdateForm>().Single();
             string display = Environment.GetEnvironmentVariable("DISPLAY");
             Environment.SetEnvironmentVariable("DISPLAY", null);
             Environment.SetEnvironmentVariable("BROWSER", browser);
-            try { Ui.Click(notice, "ButtonDownload"); }
+            try { click(); }
             finally { Environment.SetEnvironmentVariable("DISPLAY", display); }
             for (int i = 0; i < 100 && !File.Exists(opened); i++) Ui.Pump(50);
-            notice.Close();
+            return File.ReadAllText(opened).Trim();
+        }
 
-            Assert.Equal(VariableClass.ApiDomain + "download", File.ReadAllText(opened).Trim());
+        [Fact]
+        public void MainWindowOpensTheVersionNoticeWhoseDownloadOpensTheServersPage()
+        {
+            new MainForm();
+            var notice = Application.OpenForms.OfType<VersionUpdateForm>().Single();
+            Assert.Equal(VariableClass.ApiDomain + "download", OpenedBy(() => Ui.Click(notice, "ButtonDownload")));
+            notice.Close();
         }
 
         [Fact]
@@ -105,7 +111,10 @@ namespace TordeTec.Tests
                 Assert.StartsWith(VariableClass.LicenseAuthor + Environment.NewLine + VariableClass.Version, Ui.Find<RichTextBox>(form, "TextBoxAboutUs").Text);
                 Assert.Equal(LicenseClass.GetDeviceId(), Ui.Find<TextBox>(form, "TextBoxDeviceId").Text);
                 Assert.Equal("2027-01-31", Ui.Find<TextBox>(form, "TextBoxExpiredAt").Text);
-                Assert.Equal(VariableClass.ApiDomain, Ui.Find<LinkLabel>(form, "LabelLink").Text);
+                var link = Ui.Find<LinkLabel>(form, "LabelLink");
+                Assert.Equal(VariableClass.ApiDomain, link.Text);
+                Assert.Equal(VariableClass.ApiDomain, OpenedBy(() => typeof(AboutUsForm).GetMethod("LabelLink_LinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(form, new object[] { link, new LinkLabelLinkClickedEventArgs(link.Links[0]) })));
                 form.Close();
             }
             finally
