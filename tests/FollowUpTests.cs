@@ -61,6 +61,8 @@ namespace TordeTec.Tests
             Ui.Click(form, "ButtonPrev");
             Assert.False(Ui.Find<Button>(form, "ButtonPrev").Enabled);
 
+            // A search from page 2 starts again at page 1.
+            Ui.Click(form, "ButtonNext");
             Ui.Find<TextBox>(form, "TextBoxPhone").Text = "60803";
             Ui.Click(form, "ButtonSearch");
             Assert.Equal(new[] { "608030", "608031", "608032", "608033", "608034", "608035", "608036", "608037", "608038", "608039" },

@@ -120,6 +120,13 @@ namespace TordeTec.Tests
                 Ui.Click(form, "ButtonPrev");
                 Assert.Equal(25, grid.Rows.Count);
                 Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.StartsWith("tt-page", (string)r.Cells["Keyword"].Value));
+
+                // A search from page 2 starts again at page 1.
+                Ui.Click(form, "ButtonNext");
+                Ui.Find<TextBox>(form, "TextBoxName").Text = "tt-page 12";
+                Ui.Click(form, "ButtonSearch");
+                Assert.Equal("tt-page 12", (string)grid.Rows.Cast<DataGridViewRow>().Single().Cells["Keyword"].Value);
+                Assert.False(Ui.Find<Button>(form, "ButtonPrev").Enabled);
                 form.Close();
             }
             finally

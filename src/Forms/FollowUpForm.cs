@@ -230,6 +230,7 @@ namespace TordeTec.Forms
 
         private void ButtonSearch_Click(object sender, EventArgs e)
         {
+            currentPage = 1;
             LoadFollowUpList();
         }
 

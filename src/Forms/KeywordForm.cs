@@ -204,6 +204,7 @@ namespace TordeTec.Forms
 
         private void ButtonSearch_Click(object sender, EventArgs e)
         {
+            this.currentPage = 1;
             this.LoadKeywordList();
         }
 
