@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TordeTec.Databases;
 using TordeTec.Forms;
@@ -73,12 +74,15 @@ namespace TordeTec.Tests
         {
             long id = KeywordRepository.Create(new KeywordModel { keyword = "tt-dup Hello", type = "" });
             var list = Search("tt-dup");
-            foreach (var text in new[] { "", "TT-DUP HELLO" })
+            foreach (var refused in new[] { new[] { "", "Please enter keyword" }, new[] { "TT-DUP HELLO", "This keyword had been used" } })
             {
                 var add = Ui.Show(new AddKeywordForm(list));
-                Ui.Find<TextBox>(add, "TextBoxKeyword").Text = text;
+                var box = Ui.Find<TextBox>(add, "TextBoxKeyword");
+                box.Text = refused[0];
                 Ui.Click(add, "ButtonAdd");
                 Assert.False(add.IsDisposed);
+                var errors = (ErrorProvider)typeof(AddKeywordForm).GetField("ErrorProvider", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(add);
+                Assert.Equal(refused[1], errors.GetError(box));
                 add.Close();
             }
             Assert.Single(KeywordRepository.Read(new SqlQuery().Where("keywords.keyword", "LIKE", "tt-dup%")));

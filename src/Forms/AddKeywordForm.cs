@@ -98,10 +98,6 @@ namespace TordeTec.Forms
                 ErrorProvider.SetError(TextBoxKeyword, "This keyword had been used");
                 isEveryThingCorrect = false;
             }
-            else
-            {
-                ErrorProvider.SetError(TextBoxKeyword, "");
-            }
 
             return isEveryThingCorrect;
         }
