@@ -6,9 +6,11 @@ using System.Linq;
 using System.Net.Http;
 using System.Reflection;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using OpenQA.Selenium;
 using TordeTec.Databases;
 using TordeTec.Forms;
 using TordeTec.Libraries;
@@ -213,6 +215,30 @@ namespace TordeTec.Tests
                 Setting("Mark as unread", "true");
             }
             Assert.Single(Messages("60120000007"));
+        }
+
+        [Fact]
+        public void UnreadCountWithNoBadgeTheSelectorsReadEndsThePassAfterOneWalkOfTheList()
+        {
+            Ui.Pump(1000);
+            var driver = WhatsAppAutoSendMessage.StartChrome() ?? WhatsAppAutoSendMessage.StartChrome();
+            // The page no longer draws its chat rows, so the title counts a chat with no badge.
+            ((IJavaScriptExecutor)driver).ExecuteScript("renderRow = function () {}; document.querySelectorAll('.badge').forEach(function (b) { b.remove(); });");
+            try
+            {
+                Incoming(new { chat = "60120000010", text = "hello" });
+                Ui.Pump(1000);
+                Assert.StartsWith("(1)", driver.Title);
+                // The timer runs a pass off the UI thread, as here.
+                var pass = Task.Run(() => WhatsAppAutoSendMessage.AutoReplyChecking(driver));
+                for (int i = 0; i < 1000 && !pass.IsCompleted; i++) Ui.Pump(20);
+                Assert.True(pass.IsCompleted);
+                Assert.Equal("", pass.Result);
+            }
+            finally
+            {
+                driver.Navigate().Refresh();
+            }
         }
 
         [Fact]

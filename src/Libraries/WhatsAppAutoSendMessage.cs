@@ -236,9 +236,12 @@ namespace TordeTec.Libraries
 
                         // No unread badge is visible yet, but the title still shows a count. The
                         // list is scrolled 1000px and checked again. After more than 3 scrolls it
-                        // returns to the top, so the list is walked in at most four steps before
-                        // starting over.
-                        await AutoReplyChecking(driver, scrollTime);
+                        // returns to the top and the pass ends, so the list is walked in at most
+                        // four steps; the next pass starts over.
+                        if (scrollTime > 0)
+                        {
+                            return await AutoReplyChecking(driver, scrollTime);
+                        }
                     }
                 }
 
