@@ -284,6 +284,17 @@ namespace TordeTec.Tests
                     Ui.Click(main, "ButtonStartAutoReply");
                     Assert.Equal(0, (int)FailedLicenceChecks.GetValue(null));
                 }
+
+                // A start time that can't be read ends each pass before the licence check, and
+                // leaves no pass counted as running.
+                Setting("Start time", "never");
+                FailedLicenceChecks.SetValue(null, 7);
+                Ui.Click(main, "ButtonStartAutoReply");
+                Ui.Pump(11000);
+                Assert.False(VariableClass.IsAutoReplyChecking);
+                Ui.Click(main, "ButtonStartAutoReply");
+                Ui.Pump(5500);
+                Assert.Equal(7, (int)FailedLicenceChecks.GetValue(null));
             }
             finally
             {

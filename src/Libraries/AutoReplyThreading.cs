@@ -54,34 +54,34 @@ namespace TordeTec.Libraries
                 return;
             }
          
-            if (SettingRepository.Read("AND name = 'Schedule time'").First().value == "true") 
-            {
-                DateTime startTime = Convert.ToDateTime(SettingRepository.Read("AND name = 'Start time'").First().value);
-                DateTime endTime = Convert.ToDateTime(SettingRepository.Read("AND name = 'End time'").First().value);
-                DateTime now = DateTime.Now;
-                // For an overnight window, start 22:00 and end 06:00, a time of 23:00 moves the
-                // end to the next day's 06:00. A time of 03:00 moves the start to the previous
-                // day's 22:00. Either way, now falls inside the window.
-                if (startTime > endTime)
-                {
-                    if (now > startTime) {
-                        endTime = endTime.AddDays(1);
-                    } else {
-                        startTime = startTime.AddDays(-1);
-                    }
-                }
-                
-                // Outside the window the timer stops and the failed-check count is reset.
-                if (now <= startTime || now >= endTime) {
-                    licenseExpiredMaximumCheck = 0;
-                    autoReplyTimer.Dispose();
-                    VariableClass.IsAutoReplyChecking = false;
-                    return;
-                }
-            }
-            
             try
             {
+                if (SettingRepository.Read("AND name = 'Schedule time'").First().value == "true") 
+                {
+                    DateTime startTime = Convert.ToDateTime(SettingRepository.Read("AND name = 'Start time'").First().value);
+                    DateTime endTime = Convert.ToDateTime(SettingRepository.Read("AND name = 'End time'").First().value);
+                    DateTime now = DateTime.Now;
+                    // For an overnight window, start 22:00 and end 06:00, a time of 23:00 moves the
+                    // end to the next day's 06:00. A time of 03:00 moves the start to the previous
+                    // day's 22:00. Either way, now falls inside the window.
+                    if (startTime > endTime)
+                    {
+                        if (now > startTime) {
+                            endTime = endTime.AddDays(1);
+                        } else {
+                            startTime = startTime.AddDays(-1);
+                        }
+                    }
+
+                    // Outside the window the timer stops and the failed-check count is reset.
+                    if (now <= startTime || now >= endTime) {
+                        licenseExpiredMaximumCheck = 0;
+                        autoReplyTimer.Dispose();
+                        VariableClass.IsAutoReplyChecking = false;
+                        return;
+                    }
+                }
+
                 // The licence is checked online on the first pass of each cycle of 500 passes, at
                 // least 500 × 5 s ≈ 42 minutes apart, and on every pass while the last check
                 // failed.
