@@ -55,8 +55,8 @@ namespace TordeTec
         {
             // Chrome is closed first because nothing after Environment.Exit runs.
             WhatsAppAutoSendMessage.CloseChrome();
-            // Exits with code 1 on every close, and ends any threads still running.
-            Environment.Exit(1);
+            // Exits with code 0 on every close, and ends any threads still running.
+            Environment.Exit(0);
         }
 
         private void ButtonFollowUpReport_Click(object sender, EventArgs e)

@@ -329,7 +329,7 @@ namespace TordeTec.Tests
             Assert.True(child.WaitForExit(60000));
 
             Assert.Contains("WhatsApp", output);
-            Assert.Equal(1, child.ExitCode);
+            Assert.Equal(0, child.ExitCode);
             string profile = "user-data-dir=" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "chrome");
             Assert.DoesNotContain(Directory.GetDirectories("/proc").Where(d => char.IsDigit(Path.GetFileName(d)[0])), d =>
             {
