@@ -11,7 +11,11 @@ namespace TordeTec.Databases
     {
         public static void Initial()
         {
-            MakeMigration(CreateConnection());
+            // The connection is disposed of even when a statement throws, so the file is not held.
+            using (SQLiteConnection sqliteConnection = CreateConnection())
+            {
+                MakeMigration(sqliteConnection);
+            }
         }
 
         private static SQLiteConnection CreateConnection()
