@@ -86,8 +86,13 @@ namespace TordeTec.Forms
             // form open.
             try
             {
-                // Parses only to validate; the text is stored as typed.
-                Convert.ToInt32(this.TextBoxUnknownSent.Text);
+                // Parses only to validate; the text is stored as typed. A number outside 0-99 is
+                // refused as one outside Int32's range is.
+                int unknownSent = Convert.ToInt32(this.TextBoxUnknownSent.Text);
+                if (unknownSent < 0 || unknownSent > 99)
+                {
+                    throw new OverflowException();
+                }
 
                 record.name = "Unknown sent";
                 record.value = TextBoxUnknownSent.Text;
@@ -96,7 +101,7 @@ namespace TordeTec.Forms
 
                 Close();
             }
-            catch (Exception)
+            catch (Exception exception) when (exception is FormatException || exception is OverflowException)
             {
                 MessageBox.Show("Unknown sent should be numeric value (0-99)");
             }
