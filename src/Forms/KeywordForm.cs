@@ -128,6 +128,13 @@ namespace TordeTec.Forms
                 if (result == DialogResult.Yes)
                 {
                     KeywordRepository.Delete(new Models.KeywordModel() { id = Convert.ToInt64(keywordId) });
+                    // The shown keyword's messages were deleted with it, so no keyword is viewed.
+                    if (keywordId == this.formKeywordId)
+                    {
+                        this.formKeywordId = "0";
+                        this.LabelMessageKeyword.Text = "";
+                        this.DataGridViewMessage.DataSource = null;
+                    }
                     this.LoadKeywordList();
                 }
             }
