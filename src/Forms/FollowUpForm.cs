@@ -99,6 +99,9 @@ namespace TordeTec.Forms
 
             //Count total follow ups for pagination
             totalPage = FollowUpRepository.Count(query);
+            // A page left empty, as after deleting the last page's only follow up, gives way to
+            // the last page that has rows.
+            currentPage = Math.Max(1, Math.Min(currentPage, (totalPage + pageSize - 1) / pageSize));
 
             //Get follow ups
             query.Skip((currentPage - 1) * pageSize).Take(pageSize);

@@ -154,6 +154,9 @@ namespace TordeTec.Forms
             // The count is taken before Skip/Take is applied, so it covers every match and not
             // just one page.
             this.totalPage = KeywordRepository.Count(query);
+            // A page left empty, as after deleting the last page's only keyword, gives way to the
+            // last page that has rows.
+            this.currentPage = Math.Max(1, Math.Min(this.currentPage, (this.totalPage + this.pageSize - 1) / this.pageSize));
 
             // This skips the rows of earlier pages. Page 3 skips (3 - 1) * 25 = 50 rows and takes
             // 25.
