@@ -365,7 +365,7 @@ namespace TordeTec.Libraries
                         // Walks back from the newest item and stops at the first outgoing message
                         // or after 10 items. This joins the customer's latest unanswered burst
                         // into one string, newest first and separated by spaces.
-                        for (int i = allMessages.Count - 1; i > 0; i--)
+                        for (int i = allMessages.Count - 1; i >= 0; i--)
                         {
                             var message = allMessages[i];
                             if (message.GetAttribute("class").Contains("message-out") || i < allMessages.Count - totalScanMessage)
