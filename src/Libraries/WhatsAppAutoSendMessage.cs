@@ -729,6 +729,7 @@ namespace TordeTec.Libraries
                                 attachmentTimeOut -= attachmentWaitTime;
                             }
                         }
+                        soundPlayer.Dispose();
 
                         if (attachmentTimeOut <= 0)
                         {
