@@ -15,15 +15,17 @@ namespace TordeTec.Libraries
         private static int licenseExpiredMaximumCheck = 0;
         /// <summary>
         /// The first run is after 5 s, then every 5 s. Each pass disposes of the timer and creates
-        /// a new one, so the next run is counted from the end of a pass.
+        /// a new one, so the next run is counted from the end of a pass. The new timer replaces
+        /// the stored one and disposes of it in one step, so two restarts that meet leave one
+        /// timer running.
         /// </summary>
         public static void StartCronjob()
         {
             TimeSpan FirstCheck = TimeSpan.FromSeconds(5);
             TimeSpan NextCheck = TimeSpan.FromSeconds(5);
-            autoReplyTimer = new Timer(x => {
+            Interlocked.Exchange(ref autoReplyTimer, new Timer(x => {
                 AutoReplyTask();
-            }, null, FirstCheck, NextCheck);
+            }, null, FirstCheck, NextCheck))?.Dispose();
         }
         public async static void AutoReplyTask()
         {
