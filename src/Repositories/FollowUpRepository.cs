@@ -20,8 +20,6 @@ namespace TordeTec.Repositories
 
         public static void Add(string phone)
         {
-            var cmd = sqliteConnection.CreateCommand();
-
             var sqlQuery = new SqlQuery();
             sqlQuery.Where("phone", phone);
 
@@ -47,7 +45,6 @@ namespace TordeTec.Repositories
 
             var timeNow = DateTime.Now;
 
-            cmd = sqliteConnection.CreateCommand();
             cmd.CommandText = @"INSERT INTO followups 
 				(created_at, updated_at, phone) 
 				VALUES(
@@ -111,7 +108,6 @@ namespace TordeTec.Repositories
 
             var timeNow = DateTime.Now;
 
-            cmd = sqliteConnection.CreateCommand();
             cmd.CommandText = $@"UPDATE followups SET 
 				updated_at = '{timeNow.ToString("yyyy-MM-dd HH:mm:ss")}'
 				, phone = '{BaseRepository.SQLInjection(followupModel.phone)}'

@@ -25,7 +25,6 @@ namespace TordeTec.Repositories
 
             var timeNow = DateTime.Now;
 
-            cmd = sqliteConnection.CreateCommand();
             cmd.CommandText = $@"INSERT INTO keywords 
 				(created_at, updated_at, keyword, first_keyword, unknown_keyword, is_followup, type) 
 				VALUES(
@@ -102,7 +101,6 @@ namespace TordeTec.Repositories
 
             var timeNow = DateTime.Now;
 
-            cmd = sqliteConnection.CreateCommand();
             cmd.CommandText = $@"UPDATE keywords SET 
 				updated_at = '{timeNow.ToString("yyyy-MM-dd HH:mm:ss")}'
 				, keyword = '{BaseRepository.SQLInjection(keywordModel.keyword)}'

@@ -22,7 +22,6 @@ namespace TordeTec.Repositories
 
             var timeNow = DateTime.Now;
 
-            cmd = sqliteConnection.CreateCommand();
             cmd.CommandText = $@"INSERT INTO messages 
 				(created_at, updated_at, message_text, message_type, ordering, keyword_id) 
 				VALUES(
@@ -75,7 +74,6 @@ namespace TordeTec.Repositories
 
             var timeNow = DateTime.Now;
 
-            cmd = sqliteConnection.CreateCommand();
             cmd.CommandText = $@"UPDATE messages SET 
 				updated_at = '{timeNow.ToString("yyyy-MM-dd HH:mm:ss")}'
 				, message_text = '{BaseRepository.SQLInjection(messageModel.message_text)}'
@@ -118,8 +116,6 @@ namespace TordeTec.Repositories
 
         public static void SortingUp(MessageModel messageModel)
         {
-            var cmd = sqliteConnection.CreateCommand();
-
             var messageModels = Read($"AND keyword_id = {messageModel.keyword_id} AND ordering >= {messageModel.ordering} ORDER BY ordering asc");
 
             int i = messageModel.ordering;
@@ -145,8 +141,6 @@ namespace TordeTec.Repositories
 
         public static void SortingDown(MessageModel messageModel)
         {
-            var cmd = sqliteConnection.CreateCommand();
-
             var messageModels = Read($"AND keyword_id = {messageModel.keyword_id} AND ordering = {messageModel.ordering} OR id = {messageModel.id} ORDER BY ordering asc");
 
             foreach (var msgModel in messageModels)

@@ -21,7 +21,6 @@ namespace TordeTec.Repositories
 
             var timeNow = DateTime.Now;
 
-            cmd = sqliteConnection.CreateCommand();
             cmd.CommandText = @"INSERT INTO settings 
 				(created_at, updated_at, name, value) 
 				VALUES(
@@ -64,7 +63,6 @@ namespace TordeTec.Repositories
 
             var timeNow = DateTime.Now;
 
-            cmd = sqliteConnection.CreateCommand();
             cmd.CommandText = @"UPDATE settings SET 
 				updated_at = '" + timeNow.ToString("yyyy-MM-dd HH:mm:ss") + @"'
 				, value = '" + BaseRepository.SQLInjection(settingModel.value) + @"'

@@ -80,7 +80,6 @@ namespace TordeTec.Repositories
         public static long Update(UnknownSentModel unknownSentModel)
         {
             SQLiteCommand command = sqliteConnection.CreateCommand();
-            command = sqliteConnection.CreateCommand();
             // Rows are matched by id alone; an id with no row changes nothing, and the id is still
             // returned.
             command.CommandText = @"UPDATE unknown_sent SET 
