@@ -53,7 +53,7 @@ namespace TordeTec.Databases
             if (sqlite_datareader["count"].ToString() == "0")
             {
 
-                CreateaMigrationTable(sqliteConnection);
+                CreateMigrationTable(sqliteConnection);
 
             }
 
@@ -125,7 +125,7 @@ namespace TordeTec.Databases
             InitialData();
         }
 
-        private static void CreateaMigrationTable(SQLiteConnection sqliteConnection)
+        private static void CreateMigrationTable(SQLiteConnection sqliteConnection)
         {
             var myCommand = sqliteConnection.CreateCommand();
 
@@ -144,7 +144,6 @@ namespace TordeTec.Databases
         private static int StartMigration(SQLiteConnection sqliteConnection, int version)
         {
             int maxSQLVersion = VariableClass.SQLVersion;
-            var sqlite_cmd = sqliteConnection.CreateCommand();
 
             if (version <= 0)
             {

@@ -117,9 +117,9 @@ namespace TordeTec.Databases
         	return this;
         }
 
-        public SqlQuery AdditionalSQL(string additonalSQL)
+        public SqlQuery AdditionalSQL(string additionalSQL)
         {
-        	this.additionalSQString = additonalSQL;
+        	this.additionalSQString = additionalSQL;
 
         	return this;
         }

@@ -9,7 +9,7 @@ namespace TordeTec.Libraries
     public static class VersionUpdate
     {
         private static HttpClient client = new HttpClient();
-        private static string ApiCheckVersinUrl = VariableClass.ApiDomain + "api/version/check";
+        private static string ApiCheckVersionUrl = VariableClass.ApiDomain + "api/version/check";
         public static Boolean CheckVersionIsUpdated()
         {
             try
@@ -22,7 +22,7 @@ namespace TordeTec.Libraries
                 string queryString = String.Join("&", queryStrings);
 
                 // Check Version
-                var response = client.GetAsync(ApiCheckVersinUrl + "?" + queryString).Result;
+                var response = client.GetAsync(ApiCheckVersionUrl + "?" + queryString).Result;
                 if (response.IsSuccessStatusCode)
                 {
                     string jsonApiResult = response.Content.ReadAsStringAsync().Result;
