@@ -43,7 +43,7 @@ namespace TordeTec.Forms
             }
 
             SqlQuery sqlQuery = new SqlQuery();
-            sqlQuery.Where("keywords.id", string.Format("{0}", keywordId));
+            sqlQuery.Where("keywords.id", keywordId.ToString());
             List<KeywordModel> keywords = KeywordRepository.Read(sqlQuery);
 
             if(keywords.Count() <= 0)

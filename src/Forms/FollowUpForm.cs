@@ -18,7 +18,7 @@ namespace TordeTec.Forms
         /// </summary>
         private int pageSize = 25;
         private int currentPage = 1;
-        private int totalPage;
+        private int totalCount;
 
         public FollowUpForm()
         {
@@ -76,7 +76,6 @@ namespace TordeTec.Forms
             else if (e.ColumnIndex == DataGridViewFollowUpList.Columns["IsChecked"].Index)
             {
                 DataGridViewRow row = DataGridViewFollowUpList.Rows[e.RowIndex];
-                string id = row.Cells["Id"].Value.ToString();
                 //Toggle isChecked column for follow up
                 row.Cells["IsChecked"].Value = !Convert.ToBoolean(row.Cells["IsChecked"].Value);
             }
@@ -98,10 +97,10 @@ namespace TordeTec.Forms
             }
 
             //Count total follow ups for pagination
-            totalPage = FollowUpRepository.Count(query);
+            totalCount = FollowUpRepository.Count(query);
             // A page left empty, as after deleting the last page's only follow up, gives way to
             // the last page that has rows.
-            currentPage = Math.Max(1, Math.Min(currentPage, (totalPage + pageSize - 1) / pageSize));
+            currentPage = Math.Max(1, Math.Min(currentPage, (totalCount + pageSize - 1) / pageSize));
 
             //Get follow ups
             query.Skip((currentPage - 1) * pageSize).Take(pageSize);
@@ -120,7 +119,7 @@ namespace TordeTec.Forms
             // Next stays enabled while more than currentPage * pageSize matches exist. With 60
             // matches, page 2 covers 50 so Next is enabled, and page 3 covers 75 so Next is
             // disabled.
-            if (totalPage <= currentPage * pageSize)
+            if (totalCount <= currentPage * pageSize)
             {
                 ButtonNext.Enabled = false;
             }

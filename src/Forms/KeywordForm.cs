@@ -11,7 +11,7 @@ namespace TordeTec.Forms
     {
         private int pageSize = 25;
         private int currentPage = 1;
-        private int totalPage = 0;
+        private int totalCount = 0;
         /// <summary>
         /// "0" means no keyword has been viewed yet. ButtonAddMessage_Click refuses to add messages
         /// while it is "0", and the message handlers use it as the keyword id.
@@ -153,10 +153,10 @@ namespace TordeTec.Forms
 
             // The count is taken before Skip/Take is applied, so it covers every match and not
             // just one page.
-            this.totalPage = KeywordRepository.Count(query);
+            this.totalCount = KeywordRepository.Count(query);
             // A page left empty, as after deleting the last page's only keyword, gives way to the
             // last page that has rows.
-            this.currentPage = Math.Max(1, Math.Min(this.currentPage, (this.totalPage + this.pageSize - 1) / this.pageSize));
+            this.currentPage = Math.Max(1, Math.Min(this.currentPage, (this.totalCount + this.pageSize - 1) / this.pageSize));
 
             // This skips the rows of earlier pages. Page 3 skips (3 - 1) * 25 = 50 rows and takes
             // 25.
@@ -177,7 +177,7 @@ namespace TordeTec.Forms
             // Next is disabled once the current page reaches the last matching row. For example,
             // 60 rows on page 3 gives 3 * 25 = 75 >= 60, so it is disabled. On page 2, 50 < 60, so
             // it stays enabled.
-            if (this.totalPage <= (this.currentPage * this.pageSize))
+            if (this.totalCount <= (this.currentPage * this.pageSize))
             {
                 this.ButtonNext.Enabled = false;
             }
