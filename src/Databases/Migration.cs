@@ -191,12 +191,12 @@ namespace TordeTec.Databases
 
             }
 
-            SqlQuery sqlQuery1 = new SqlQuery();
+            SqlQuery sqlQueryForUnknownKeyword = new SqlQuery();
 
 
-            sqlQuery1.Where("keywords.unknown_keyword", "1");
+            sqlQueryForUnknownKeyword.Where("keywords.unknown_keyword", "1");
 
-            int keywordUnknownKeyword = KeywordRepository.Read(sqlQuery1).Count;
+            int keywordUnknownKeyword = KeywordRepository.Read(sqlQueryForUnknownKeyword).Count;
 
             if (keywordUnknownKeyword == 0)
             {

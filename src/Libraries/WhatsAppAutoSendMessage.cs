@@ -148,7 +148,7 @@ namespace TordeTec.Libraries
 
                 // First() throws if the setting row is missing. The catch below then reports it.
                 var isMarkAsUnreadSettings = SettingRepository.Read("AND name = 'Mark as unread'").First();
-                isMarkAsUnread = isMarkAsUnreadSettings.value == "true" ? true : false;
+                isMarkAsUnread = isMarkAsUnreadSettings.value == "true";
 
                 if (driver.FindElements(By.CssSelector(".focusable-list-item")).Count > 0)
                 {
@@ -263,8 +263,6 @@ namespace TordeTec.Libraries
         {
             try
             {
-                Random rnd = new Random();
-
                 //main chat
                 if (driver.FindElements(By.CssSelector(".message-out:last-child")).Count > 0)
                 {
@@ -415,12 +413,12 @@ namespace TordeTec.Libraries
                     int hasProviderChatBefore = driver.FindElements(By.CssSelector(".message-out")).Count;
                     if (contactUserCheck > 0 && hasProviderChatBefore == 0)
                     {
-                        SqlQuery sqlQuery1 = new SqlQuery();
-                        sqlQuery1.Where("keywords.first_keyword", "1");
+                        SqlQuery sqlQueryForFirstKeyword = new SqlQuery();
+                        sqlQueryForFirstKeyword.Where("keywords.first_keyword", "1");
 
                         // First() throws when no keyword is flagged first_keyword. The outer catch
                         // then returns the error and nothing is sent.
-                        var firstMessageKeyword = KeywordRepository.Read(sqlQuery1).First();
+                        var firstMessageKeyword = KeywordRepository.Read(sqlQueryForFirstKeyword).First();
                         List<MessageModel> messages = MessageRepository.Read($"AND keyword_id = {firstMessageKeyword.id} ORDER BY ordering ASC ");
                         if (messages.Count > 0)
                         {
@@ -461,12 +459,12 @@ namespace TordeTec.Libraries
         private static async Task<bool> UnknownMessageHandler(IWebDriver driver, string userPhone)
         {
             bool hasSentMessage = false;
-            SqlQuery sqlQuery1 = new SqlQuery();
-            sqlQuery1.Where("keywords.unknown_keyword", "1");
+            SqlQuery sqlQueryForUnknownKeyword = new SqlQuery();
+            sqlQueryForUnknownKeyword.Where("keywords.unknown_keyword", "1");
 
             // First() throws when no keyword is flagged unknown_keyword. The exception reaches the
             // caller's catch.
-            var unknownKeyword = KeywordRepository.Read(sqlQuery1).First();
+            var unknownKeyword = KeywordRepository.Read(sqlQueryForUnknownKeyword).First();
             List<MessageModel> messages = MessageRepository.Read($"AND keyword_id = {unknownKeyword.id} ORDER BY ordering ASC ");
             if (messages.Count > 0)
             {
@@ -744,7 +742,6 @@ namespace TordeTec.Libraries
             }
             catch (Exception exception)
             {
-                string now = DateTime.Now.ToString("yyyy-MM-dd_HH:mm:ss");
                 return "Failed with error " + exception.Message.ToString();
             }
         }
